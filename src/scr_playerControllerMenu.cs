@@ -32,8 +32,8 @@ public class scr_playerControllerMenu : MonoBehaviour {
             Move(-1);
             RotateLeg(1);
         }
-        // On key release the speed and leg reset; further down, Move still runs each frame with
-        // the button input.
+        // On key release the speed and leg reset; further down, the button input moves the player
+        // while neither key is held.
         if (Input.GetKeyUp(KeyCode.A))
         {
             Move(0);
@@ -66,9 +66,11 @@ public class scr_playerControllerMenu : MonoBehaviour {
         {
             HitUp();
         }
-        // Runs every frame after the key checks, so with no button pressed it sets x velocity to
-        // zero and overrides A/D.
-        Move(ButtonsInput.GetMoveValue());
+        // With neither A nor D held, the button input moves the player, and its release stops it.
+        if (!Input.GetKey(KeyCode.A) && !Input.GetKey(KeyCode.D))
+        {
+            Move(ButtonsInput.GetMoveValue());
+        }
     }
 
     public void RotateLeg(int side)
