@@ -115,7 +115,7 @@ public class AdminAppUiController : MonoBehaviour
     public void LoadItems()
     {
         // Needs a JSON object with a "wears" array.
-        Items loaded_json = JsonUtility.FromJson<Items>(File.ReadAllText("C:/work/football/source/Balls with the Bolt/Builds/Ball_Data/Data.json"));
+        Items loaded_json = JsonUtility.FromJson<Items>(File.ReadAllText(Application.dataPath + "/Data.json"));
         foreach (ShopController.Wear itm in loaded_json.wears)
         {
             GameObject instance = Instantiate(itemPrefab, content);

@@ -8,10 +8,11 @@ public class PracticeTests : SceneTest
     readonly scr_playerControllerMenu player;
     readonly scr_ballControllerMenu ball;
     readonly Collider2D ballCollider;
-    readonly ControlButtons controls = new GameObject("controls").AddComponent<ControlButtons>();
+    readonly ControlButtons controls;
 
     public PracticeTests()
     {
+        controls = new GameObject("controls").AddComponent<ControlButtons>();
         ControlButtons.buttonSettings = false;
         ButtonsInput.SetMoveValue(0);
         ButtonsInput.SetJumpBool(false);
