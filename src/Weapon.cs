@@ -97,15 +97,21 @@ public abstract class Weapon : MonoBehaviour
     }
 
     /// <summary>
-    /// A shot needs at least two rounds; with exactly one left, the call starts a reload instead of
+    /// A shot fires while any round is left; with none left, the call starts a reload instead of
     /// firing.
     /// </summary>
     public virtual void Shoot()
     {
-        if (_ammo_count > 1)
+        if (_ammo_count > 0)
         {
             DecreaceCurrentAmmoCount();
             SendShootToServer();
+
+            // Checked after firing so the shot that empties the magazine starts the reload at once.
+            if (_ammo_count < 1)
+            {
+                Reload();
+            }
         }
         else
         {
@@ -117,12 +123,6 @@ public abstract class Weapon : MonoBehaviour
             {
                 Debug.Log("Reloading...");
             }
-        }
-
-        // Checked after firing so the shot that empties the magazine starts the reload at once.
-        if (_ammo_count < 1)
-        {
-            Reload();
         }
     }
 
