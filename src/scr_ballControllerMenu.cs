@@ -57,7 +57,7 @@ public class scr_ballControllerMenu : Bolt.GlobalEventListener {
             StartCoroutine(ResetBall());
             Gate = true;
             rb.velocity = rb.velocity / 2;
-            rb.rotation = rb.rotation / 5;
+            rb.angularVelocity = rb.angularVelocity / 5;
         }
 
         if (coll.gameObject.tag == "HitBox")

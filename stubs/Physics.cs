@@ -6,7 +6,7 @@ namespace UnityEngine
     {
         public Vector2 velocity;
         public bool isKinematic;
-        public float rotation;
+        public float angularVelocity;
 
         // Mass 1: the force acts for one fixed step.
         public void AddForce(Vector2 force)
