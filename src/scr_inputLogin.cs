@@ -8,22 +8,22 @@ public class scr_inputLogin : MonoBehaviour {
     public scr_gameController gmCtrl;
     // Use this for initialization
     void Start () {
-        var InputField = gameObject.GetComponent<InputField>();
+        var inputField = gameObject.GetComponent<InputField>();
         // Requires an object named "GameController" in the scene that carries scr_gameController.
         gmCtrl = GameObject.Find("GameController").GetComponent<scr_gameController>();
         
-        var SubmitEvent = new InputField.SubmitEvent();
-        SubmitEvent.AddListener(SubmitName);
+        var submitEvent = new InputField.SubmitEvent();
+        submitEvent.AddListener(SubmitName);
         // onEndEdit also fires when focus is lost, so the name is stored even without pressing
         // submit.
-        InputField.onEndEdit = SubmitEvent;
+        inputField.onEndEdit = submitEvent;
     }
 
-    private void SubmitName(string arg0)
+    private void SubmitName(string login)
     {
-        gmCtrl.playerName = arg0;
+        gmCtrl.playerName = login;
         gmCtrl.loginEntered = true;
-        Debug.Log("Login: " + arg0);
+        Debug.Log("Login: " + login);
     }
 
     public void openKeyBoard()

@@ -8,18 +8,18 @@ public class scr_inputPassword : MonoBehaviour {
     public scr_gameController gmCtrl;
 	// Use this for initialization
 	void Start () {
-        var InputField = gameObject.GetComponent<InputField>();
+        var inputField = gameObject.GetComponent<InputField>();
         // Requires an object named "GameController" in the scene that carries scr_gameController.
         gmCtrl = GameObject.Find("GameController").GetComponent<scr_gameController>();
 
-        var SubmitEvent = new InputField.SubmitEvent();
-        SubmitEvent.AddListener(SubmitName);
-        InputField.onEndEdit = SubmitEvent;
+        var submitEvent = new InputField.SubmitEvent();
+        submitEvent.AddListener(SubmitPassword);
+        inputField.onEndEdit = submitEvent;
     }
 
-    private void SubmitName(string arg0)
+    private void SubmitPassword(string password)
     {
-        gmCtrl.password = arg0;
+        gmCtrl.password = password;
         gmCtrl.passwordEntered = true;
         // Logs only that a password came in, not its value.
         Debug.Log("password entered");
