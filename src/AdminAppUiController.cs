@@ -60,7 +60,7 @@ public class AdminAppUiController : MonoBehaviour
             if (value.Length > 0)
             {
                 _version = int.Parse(value) > 0 ? int.Parse(value) : _version;
-                versionButton.interactable = int.Parse(value) > 0 ? true : false;
+                versionButton.interactable = int.Parse(value) > 0;
             }
             else
             {
@@ -154,8 +154,7 @@ public class AdminAppUiController : MonoBehaviour
     {
         try
         {
-            string message = version;
-            Debug.Log(message);
+            Debug.Log(version);
         }
         catch (Exception e)
         {
@@ -167,7 +166,7 @@ public class AdminAppUiController : MonoBehaviour
     {
         try
         {
-            string message = "add_news?type=" + newsType.ToString() + "&text=" + newsText.ToString().Replace(" ", "%20");
+            string message = "add_news?type=" + newsType.ToString() + "&text=" + newsText.Replace(" ", "%20");
             StartCoroutine(Send(message));
             Debug.Log(message);
         }
