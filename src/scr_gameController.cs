@@ -37,7 +37,7 @@ public class scr_gameController : Bolt.GlobalEventListener {
     void Awake()
     {
         // Keeps this object when scenes load, so the login and store scripts can find it by name.
-        DontDestroyOnLoad(transform.gameObject);
+        DontDestroyOnLoad(gameObject);
     }
 
     // Use this for initialization

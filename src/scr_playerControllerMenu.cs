@@ -89,7 +89,7 @@ public class scr_playerControllerMenu : MonoBehaviour {
     {
         if (canKick && !ControlButtons.buttonSettings)
         {
-            ball.GetComponent<Rigidbody2D>().AddForce(Vector2.right * kickForce);
+            ball.AddForce(Vector2.right * kickForce);
             Debug.Log("SIDESWEEP");
             canKick = false;
         }
@@ -99,7 +99,7 @@ public class scr_playerControllerMenu : MonoBehaviour {
     {
         if (canKick && !ControlButtons.buttonSettings)
         {
-            ball.GetComponent<Rigidbody2D>().AddForce(dir * kickForce);
+            ball.AddForce(dir * kickForce);
             Debug.Log("HITUP");
             canKick = false;
         }
